@@ -41,9 +41,11 @@ namespace com.bratanix
 			//
 			// The InitializeComponent() call is required for Windows Forms designer support.
 			//
+			// Set before InitializeComponent: its auto-scaling can raise Resize, whose handler
+			// locks on iFunc.Main.
+			iFunc.SetMainForm(this);
 			InitializeComponent();
 			
-			iFunc.SetMainForm(this);
 
 			// Database
 			string dbase_dir = iFunc.DBPath;
