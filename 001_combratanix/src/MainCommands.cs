@@ -258,12 +258,13 @@ namespace com.bratanix
                 {
                     try
                     {
-                        // Mirror of NextCustomer with every comparison reversed. The ten
+                        // Mirror of NextCustomer with every comparison and the order reversed, so
+                        // LIMIT 1 picks the nearest row before the current key. The ten
                         // parameters take the same values in the same order: S, S, N, S, N, F, S,
                         // N, F, C.
                         string sql = "SELECT * FROM CUSTOMERS WHERE SURNAME<? OR (SURNAME=? AND NAME<?) OR (SURNAME=? AND NAME=? " +
                                         "AND FATHERNAME<?) OR (SURNAME=? AND NAME=? AND FATHERNAME=? AND CODE<?)" +
-                                        "ORDER BY SURNAME,NAME,FATHERNAME,CODE " +
+                                        "ORDER BY SURNAME DESC,NAME DESC,FATHERNAME DESC,CODE DESC " +
                                         "LIMIT 1";
                         cmd = new SQLiteCommand(sql, db);
                         p = cmd.Parameters;

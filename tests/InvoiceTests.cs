@@ -1,0 +1,77 @@
+using System;
+using System.Windows.Forms;
+using com.bratanix;
+using Xunit;
+
+namespace tests
+{
+	public class InvoiceTests
+	{
+		static InvoiceN Open()
+		{
+			Main m = TestApp.Start();
+			m.Show();
+			m.invform.Show(m);
+			return m.invform;
+		}
+
+		static void NewInvoice(InvoiceN inv, string code, decimal qua, decimal price)
+		{
+			TestApp.Set(inv, "icode", code);
+			TestApp.Handler(inv, "code_Leave");
+			TestApp.Set(inv, "qua", qua);
+			TestApp.Set(inv, "price", price);
+		}
+
+		[Fact]
+		public void InsertLoadAmendAndDeleteAnInvoice()
+		{
+			InvoiceN inv = Open();
+			TestApp.AddCustomer("C1", "Παπαδόπουλος");
+			using (Dialogs d = new Dialogs(DialogResult.Yes))
+			{
+				NewInvoice(inv, "C1", 500, 1.20m);
+				Assert.Equal("Παπαδόπουλος", TestApp.Get<TextBox>(inv, "isurname").Text);
+				Assert.Equal(600m, TestApp.Get<NumericUpDown>(inv, "val").Value);
+				TestApp.Handler(inv, "InsBtn_Click");
+				Assert.Empty(d.Messages);
+				Assert.Equal(1L, TestApp.Scalar("SELECT NR FROM ENTYPA WHERE ID=1"));
+				Assert.Equal(600m, TestApp.Scalar("SELECT VAL FROM INVOICES WHERE NR=1"));
+				// The reset after the insert proposes the next number.
+				Assert.Equal(2m, TestApp.Get<NumericUpDown>(inv, "nr").Value);
+
+				TestApp.Set(inv, "nr", 1);
+				TestApp.Handler(inv, "nr_Leave");
+				Assert.True(inv.InvoiceExisted);
+				Assert.Equal("C1", TestApp.Get<TextBox>(inv, "icode").Text);
+				Assert.Equal(500m, TestApp.Get<NumericUpDown>(inv, "qua").Value);
+				TestApp.Set(inv, "qua", 400);
+				TestApp.Handler(inv, "AmeBtn_Click");
+				Assert.Equal(480m, TestApp.Scalar("SELECT VAL FROM INVOICES WHERE NR=1"));
+
+				TestApp.Set(inv, "nr", 1);
+				TestApp.Handler(inv, "nr_Leave");
+				TestApp.Handler(inv, "DelBtn_Click");
+				Assert.Equal(0L, TestApp.Scalar("SELECT COUNT(*) FROM INVOICES"));
+				Assert.Equal(new[] { "Είστε σίγουροι ότι θέλετε να διαγράψετε την τρέχουσα εγγραφή;" }, d.Messages);
+			}
+		}
+
+		[Fact]
+		public void ANegativeKindIsStoredNegatedAndShownPositive()
+		{
+			InvoiceN inv = Open();
+			TestApp.AddCustomer("C1", "Παπαδόπουλος");
+			TestApp.Get<ComboBox>(inv, "invtyp").SelectedIndex = 2;
+			NewInvoice(inv, "C1", 100, 1.50m);
+			TestApp.Handler(inv, "InsBtn_Click");
+			Assert.Equal(-100m, TestApp.Scalar("SELECT QUA FROM INVOICES"));
+			Assert.Equal(-150m, TestApp.Scalar("SELECT VAL FROM INVOICES"));
+			TestApp.Get<ComboBox>(inv, "invtyp").SelectedIndex = 2;
+			TestApp.Set(inv, "nr", 1);
+			TestApp.Handler(inv, "nr_Leave");
+			Assert.Equal(100m, TestApp.Get<NumericUpDown>(inv, "qua").Value);
+			Assert.Equal(150m, TestApp.Get<NumericUpDown>(inv, "val").Value);
+		}
+	}
+}
