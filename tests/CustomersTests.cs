@@ -9,7 +9,6 @@ namespace tests
 		static CustomersN Open(out Main m)
 		{
 			m = TestApp.Start();
-			m.Show();
 			m.invform.Show(m);
 			TestApp.Handler(m.invform, "CustBtn_Click");
 			return m.custform;

@@ -10,7 +10,6 @@ namespace tests
 		static InvoiceN Open()
 		{
 			Main m = TestApp.Start();
-			m.Show();
 			m.invform.Show(m);
 			return m.invform;
 		}
@@ -72,6 +71,32 @@ namespace tests
 			TestApp.Handler(inv, "nr_Leave");
 			Assert.Equal(100m, TestApp.Get<NumericUpDown>(inv, "qua").Value);
 			Assert.Equal(150m, TestApp.Get<NumericUpDown>(inv, "val").Value);
+		}
+	
+		[Fact]
+		public void TheInvoiceChosenFromTheListIsLoaded()
+		{
+			InvoiceN inv = Open();
+			TestApp.AddCustomer("C1", "Παπαδόπουλος");
+			TestApp.AddCustomer("C2", "Γεωργίου");
+			NewInvoice(inv, "C1", 100, 1.20m);
+			TestApp.Handler(inv, "InsBtn_Click");
+			NewInvoice(inv, "C2", 200, 1.30m);
+			TestApp.Handler(inv, "InsBtn_Click");
+			int listed = 0;
+			using (new Dialogs(answer: f =>
+			{
+				DataGridView grid = TestApp.Get<DataGridView>(f, "grid");
+				listed = grid.Rows.Count;
+				grid.CurrentCell = grid.Rows[1].Cells[1];
+				TestApp.Handler(f, "OkBtn_Click");
+			}))
+				TestApp.Handler(inv, "button10_Click");
+			Assert.Equal(2, listed);
+			Assert.True(inv.InvoiceExisted);
+			Assert.Equal("C2", TestApp.Get<TextBox>(inv, "icode").Text);
+			Assert.Equal(2m, TestApp.Get<NumericUpDown>(inv, "nr").Value);
+			Assert.Equal(260m, TestApp.Get<NumericUpDown>(inv, "val").Value);
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace tests
 			Assert.Equal(1L, TestApp.Scalar("SELECT COUNT(*) FROM TANK WHERE ID=1"));
 			Assert.Equal(1L, TestApp.Scalar("SELECT COUNT(*) FROM ENTYPA WHERE PARAST_KIND<0"));
 			Assert.Equal(4L, TestApp.Scalar("SELECT COUNT(DISTINCT TYP) FROM MENUREF"));
-			Assert.NotNull(m.invform);
+			Assert.True(TestApp.Get<System.Windows.Forms.Button>(m, "button08").Enabled);
 		}
 	}
 }

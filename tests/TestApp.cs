@@ -27,8 +27,12 @@ namespace tests
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "chktable.xml"), dir + "chktable.xml");
 			typeof(iFunc).GetField("m_AppPath", All).SetValue(null, dir);
 			typeof(iFunc).GetField("m_DBPath", All).SetValue(null, dir);
+			// As Application.Run: showing Main queues the creation of its screens, which the
+			// message loop then runs.
 			Main m = new Main();
-			Call(m, "FormsCreation");
+			m.Show();
+			Application.DoEvents();
+			Call(m, "WaitForFormsCreation");
 			return m;
 		}
 
@@ -93,13 +97,14 @@ namespace tests
 
 	/// <summary>
 	/// Answers the modal windows the code opens, message boxes among them, from a timer of the
-	/// test's own thread, so no test waits on a window. Each window is handed to answer, which
-	/// closes it; a message box's text is kept in Messages.
+	/// test's own thread, so no test waits on a window. Each window is handed to answer once,
+	/// which closes it; a message box's text is kept in Messages.
 	/// </summary>
 	sealed class Dialogs : IDisposable
 	{
 		public readonly List<string> Messages = new List<string>();
 		private readonly Timer timer = new Timer();
+		private readonly HashSet<Form> answered = new HashSet<Form>();
 		private readonly Action<Form> answer;
 		private readonly DialogResult messageAnswer;
 
@@ -116,7 +121,7 @@ namespace tests
 		{
 			foreach (Form f in new List<Form>(ListForms()))
 			{
-				if (!f.Visible || !f.Modal) continue;
+				if (!f.Visible || !f.Modal || !answered.Add(f)) continue;
 				if (f.GetType().Name == "MessageBoxForm")
 				{
 					Messages.Add(TestApp.Get<string>(f, "msgbox_text"));
