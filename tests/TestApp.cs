@@ -97,7 +97,7 @@ namespace tests
 
 	/// <summary>
 	/// Answers the modal windows the code opens, message boxes among them, from a timer of the
-	/// test's own thread, so no test waits on a window. Each window is handed to answer once,
+	/// test's own thread, so no test waits on a window. Each window is handed to Answer once,
 	/// which closes it; a message box's text is kept in Messages.
 	/// </summary>
 	sealed class Dialogs : IDisposable
@@ -105,13 +105,13 @@ namespace tests
 		public readonly List<string> Messages = new List<string>();
 		private readonly Timer timer = new Timer();
 		private readonly HashSet<Form> answered = new HashSet<Form>();
-		private readonly Action<Form> answer;
+		public Action<Form> Answer;
 		private readonly DialogResult messageAnswer;
 
 		public Dialogs(DialogResult messageAnswer = DialogResult.OK, Action<Form> answer = null)
 		{
 			this.messageAnswer = messageAnswer;
-			this.answer = answer;
+			Answer = answer;
 			timer.Interval = 50;
 			timer.Tick += Tick;
 			timer.Start();
@@ -122,16 +122,28 @@ namespace tests
 			foreach (Form f in new List<Form>(ListForms()))
 			{
 				if (!f.Visible || !f.Modal || !answered.Add(f)) continue;
+				f.VisibleChanged += Hidden;
 				if (f.GetType().Name == "MessageBoxForm")
 				{
 					Messages.Add(TestApp.Get<string>(f, "msgbox_text"));
 					f.DialogResult = messageAnswer;
 				}
-				else if (answer != null)
-					answer(f);
+				else if (Answer != null)
+					// Posted, not called: a timer does not tick again while its handler runs, and
+					// the answer may open windows of its own.
+					f.BeginInvoke(Answer, f);
 				else
 					f.DialogResult = DialogResult.Cancel;
 			}
+		}
+
+		/// <summary>A window shown again, such as a menu screen, is answered again.</summary>
+		private void Hidden(object sender, EventArgs e)
+		{
+			Form f = (Form)sender;
+			if (f.Visible) return;
+			answered.Remove(f);
+			f.VisibleChanged -= Hidden;
 		}
 
 		private static IEnumerable<Form> ListForms()
