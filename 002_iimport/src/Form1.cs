@@ -299,7 +299,8 @@ public partial class Form1 : Form
     }
     /// <summary>
     /// Splits one line on sea[0]. A doubled quote adds one literal quote, and a single quote is
-    /// dropped from the field. Two separators in a row give an empty string. A trailing separator
+    /// dropped from the field; a separator between single quotes stays in the field, so
+    /// "\"a,b\",c" gives ["a,b", "c"]. Two separators in a row give an empty string. A trailing separator
     /// adds no empty last field, so "a,\"b\"\"c\"," gives ["a", "b\"c"]. An empty line returns
     /// null.
     /// </summary>
@@ -324,7 +325,7 @@ public partial class Form1 : Form
                 }
 
             }
-            else if (line[i] == se)
+            else if (line[i] == se && !inString)
             {
                 if (field == null) field = "";
                 ar.Add(field);
