@@ -431,7 +431,6 @@ namespace com.bratanix
 			Field(this.dcity, 7, 300);
 			Caption(this.label8, "Τ.Κ.");
 			Field(this.dzip, 8, 104);
-			this.label8.Margin = new Padding(3, 3, 200, 3);
 			Caption(this.label9, "Ποσότητα (lt)");
 			Field(this.dqua, 9, 120);
 			this.dqua.DecimalPlaces = 3;
@@ -450,6 +449,10 @@ namespace com.bratanix
 			this.dtime.ValidatingType = typeof(DateTime);
 			Caption(this.label12, "Σχόλιο");
 			Field(this.dcomment, 13, 300);
+			this.fieldPanel.SetFlowBreak(this.dzip, true);
+			this.fieldPanel.SetFlowBreak(this.dprice, true);
+			this.fieldPanel.SetFlowBreak(this.dtime, true);
+			this.fieldPanel.SetFlowBreak(this.dcomment, true);
 			ActionButton(this.dReset, "Καθάρισμα", new EventHandler(this.dReset_Click));
 			ActionButton(this.dInsBtn, "Καταχώρηση", new EventHandler(this.dInsBtn_Click));
 			ActionButton(this.dAmeBtn, "Διόρθωση", new EventHandler(this.dAmeBtn_Click));

@@ -117,9 +117,11 @@ namespace com.bratanix
 			this.filterPanel.Controls.Add(this.label3);
 			this.filterPanel.Controls.Add(this.to);
 			this.filterPanel.Controls.Add(this.ShowBtn);
+			this.filterPanel.SetFlowBreak(this.issuer, true);
+			this.filterPanel.SetFlowBreak(this.rnames, true);
 			this.filterPanel.Dock = DockStyle.Top;
 			this.filterPanel.Name = "filterPanel";
-			this.filterPanel.Size = new Size(1008, 90);
+			this.filterPanel.Size = new Size(1008, 100);
 			this.filterPanel.TabIndex = 0;
 			// 
 			// issuer
@@ -131,7 +133,7 @@ namespace com.bratanix
 			// label1
 			// 
 			this.label1.Name = "label1";
-			this.label1.Size = new Size(120, 25);
+			this.label1.Size = new Size(150, 25);
 			this.label1.Text = "Κωδικός πελάτη";
 			// 
 			// rcode
@@ -153,7 +155,7 @@ namespace com.bratanix
 			// rnames
 			// 
 			this.rnames.Name = "rnames";
-			this.rnames.Size = new Size(600, 25);
+			this.rnames.Size = new Size(500, 25);
 			// 
 			// label2
 			// 
