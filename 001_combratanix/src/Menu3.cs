@@ -10,7 +10,7 @@ namespace com.bratanix
 	/// Customer statement: a customer's invoices between two dates (MainCommands.ReportInvoices),
 	/// each with its document type, under the issuer's name from the TANK row.
 	/// </summary>
-	public class Menu3 : Form
+	public class Menu3 : MenuForm
 	{
 		private FlowLayoutPanel filterPanel;
 		private Label issuer;
@@ -24,10 +24,9 @@ namespace com.bratanix
 		private DateTimePicker to;
 		private Button ShowBtn;
 		private DataGridView grid;
-		private FlowLayoutPanel ButtonPanel;
-		private Button Cancel;
 
 		public Menu3()
+			: base("Ήφαιστος - Καρτέλα Πελάτη", "Κλείσιμο")
 		{
 			InitializeComponent();
 		}
@@ -79,11 +78,6 @@ namespace com.bratanix
 			grid.DataSource = dt;
 		}
 
-		private void Cancel_Click(object sender, EventArgs e)
-		{
-			Close();
-		}
-
 		private void InitializeComponent()
 		{
 			this.filterPanel = new FlowLayoutPanel();
@@ -98,11 +92,8 @@ namespace com.bratanix
 			this.to = new DateTimePicker();
 			this.ShowBtn = new Button();
 			this.grid = new DataGridView();
-			this.ButtonPanel = new FlowLayoutPanel();
-			this.Cancel = new Button();
 			((System.ComponentModel.ISupportInitialize)(this.grid)).BeginInit();
 			this.filterPanel.SuspendLayout();
-			this.ButtonPanel.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// filterPanel
@@ -201,38 +192,14 @@ namespace com.bratanix
 			this.grid.ReadOnly = true;
 			this.grid.TabIndex = 6;
 			// 
-			// ButtonPanel
-			// 
-			this.ButtonPanel.Controls.Add(this.Cancel);
-			this.ButtonPanel.Dock = DockStyle.Bottom;
-			this.ButtonPanel.Name = "ButtonPanel";
-			this.ButtonPanel.Size = new Size(1008, 51);
-			this.ButtonPanel.TabIndex = 7;
-			// 
-			// Cancel
-			// 
-			this.Cancel.Name = "Cancel";
-			this.Cancel.Size = new Size(140, 45);
-			this.Cancel.TabIndex = 0;
-			this.Cancel.Text = "Κλείσιμο";
-			this.Cancel.UseVisualStyleBackColor = true;
-			this.Cancel.Click += new EventHandler(this.Cancel_Click);
-			// 
 			// Menu3
 			// 
-			this.CancelButton = this.Cancel;
-			this.ClientSize = new Size(1008, 562);
-			this.Controls.Add(this.grid);
-			this.Controls.Add(this.filterPanel);
-			this.Controls.Add(this.ButtonPanel);
-			this.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(161)));
+			this.AddBody(this.filterPanel);
+			this.AddBody(this.grid);
 			this.Name = "Menu3";
-			this.StartPosition = FormStartPosition.Manual;
-			this.Text = "Ήφαιστος - Καρτέλα Πελάτη";
 			this.VisibleChanged += new EventHandler(this.Menu3_VisibleChanged);
 			((System.ComponentModel.ISupportInitialize)(this.grid)).EndInit();
 			this.filterPanel.ResumeLayout(false);
-			this.ButtonPanel.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
 	}

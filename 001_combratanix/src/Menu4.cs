@@ -17,18 +17,16 @@ namespace com.bratanix
 	/// is the IfServiceUrl setting of the program's config file; the account is TANK's IFUSER and
 	/// IFPWD, sent as Basic credentials, with demo=1 in the query while IFDEMO is set.
 	/// </summary>
-	public class Menu4 : Form
+	public class Menu4 : MenuForm
 	{
 		private string user, pwd, vat;
 		private int branch;
 		private bool demo;
 
 		private Label status;
-		private FlowLayoutPanel ButtonPanel;
-		private Button UploadBtn;
-		private Button Cancel;
 
 		public Menu4()
+			: base("Ήφαιστος - Αποστολή Παραστατικών", "Κλείσιμο")
 		{
 			InitializeComponent();
 		}
@@ -122,18 +120,9 @@ namespace com.bratanix
 			return nodes.Count;
 		}
 
-		private void Cancel_Click(object sender, EventArgs e)
-		{
-			Close();
-		}
-
 		private void InitializeComponent()
 		{
 			this.status = new Label();
-			this.ButtonPanel = new FlowLayoutPanel();
-			this.UploadBtn = new Button();
-			this.Cancel = new Button();
-			this.ButtonPanel.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// status
@@ -144,45 +133,11 @@ namespace com.bratanix
 			this.status.Size = new Size(818, 60);
 			this.status.Text = "Αποστολή των παραστατικών που δεν έχουν σταλεί.";
 			// 
-			// ButtonPanel
-			// 
-			this.ButtonPanel.BackColor = Color.Transparent;
-			this.ButtonPanel.Controls.Add(this.UploadBtn);
-			this.ButtonPanel.Controls.Add(this.Cancel);
-			this.ButtonPanel.Dock = DockStyle.Bottom;
-			this.ButtonPanel.Name = "ButtonPanel";
-			this.ButtonPanel.Size = new Size(1008, 51);
-			this.ButtonPanel.TabIndex = 0;
-			// 
-			// UploadBtn
-			// 
-			this.UploadBtn.Name = "UploadBtn";
-			this.UploadBtn.Size = new Size(140, 45);
-			this.UploadBtn.TabIndex = 0;
-			this.UploadBtn.Text = "Αποστολή";
-			this.UploadBtn.UseVisualStyleBackColor = true;
-			this.UploadBtn.Click += new EventHandler(this.UploadBtn_Click);
-			// 
-			// Cancel
-			// 
-			this.Cancel.Name = "Cancel";
-			this.Cancel.Size = new Size(140, 45);
-			this.Cancel.TabIndex = 1;
-			this.Cancel.Text = "Κλείσιμο";
-			this.Cancel.UseVisualStyleBackColor = true;
-			this.Cancel.Click += new EventHandler(this.Cancel_Click);
-			// 
 			// Menu4
 			// 
-			this.CancelButton = this.Cancel;
-			this.ClientSize = new Size(1008, 562);
-			this.Controls.Add(this.status);
-			this.Controls.Add(this.ButtonPanel);
-			this.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(161)));
+			this.AddButton("Αποστολή", new EventHandler(this.UploadBtn_Click));
+			this.AddBody(this.status);
 			this.Name = "Menu4";
-			this.StartPosition = FormStartPosition.Manual;
-			this.Text = "Ήφαιστος - Αποστολή Παραστατικών";
-			this.ButtonPanel.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
 	}

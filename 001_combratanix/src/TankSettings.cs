@@ -12,19 +12,16 @@ namespace com.bratanix
 	/// is shown it loads the row through iFunc.GetTank; Save writes every field through the
 	/// screen's update command, whose parameters carry the column names, in a transaction.
 	/// </summary>
-	public abstract class TankSettings : Form
+	public abstract class TankSettings : MenuForm
 	{
 		private List<KeyValuePair<string, Control>> fields = new List<KeyValuePair<string, Control>>();
 
 		private TableLayoutPanel table;
-		private FlowLayoutPanel ButtonPanel;
-		private Button SaveBtn;
-		private Button Cancel;
 
 		internal TankSettings(string title)
+			: base(title, "Ακύρωση")
 		{
 			InitializeComponent();
-			Text = title;
 		}
 
 		/// <summary>UpdateTank, UpdateTankOwner or UpdatePrinter.</summary>
@@ -99,18 +96,9 @@ namespace com.bratanix
 			}
 		}
 
-		private void Cancel_Click(object sender, EventArgs e)
-		{
-			Close();
-		}
-
 		private void InitializeComponent()
 		{
 			this.table = new TableLayoutPanel();
-			this.ButtonPanel = new FlowLayoutPanel();
-			this.SaveBtn = new Button();
-			this.Cancel = new Button();
-			this.ButtonPanel.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// table
@@ -122,45 +110,12 @@ namespace com.bratanix
 			this.table.Name = "table";
 			this.table.TabIndex = 0;
 			// 
-			// ButtonPanel
-			// 
-			this.ButtonPanel.BackColor = Color.Transparent;
-			this.ButtonPanel.Controls.Add(this.SaveBtn);
-			this.ButtonPanel.Controls.Add(this.Cancel);
-			this.ButtonPanel.Dock = DockStyle.Bottom;
-			this.ButtonPanel.Name = "ButtonPanel";
-			this.ButtonPanel.Size = new Size(1008, 51);
-			this.ButtonPanel.TabIndex = 1;
-			// 
-			// SaveBtn
-			// 
-			this.SaveBtn.Name = "SaveBtn";
-			this.SaveBtn.Size = new Size(140, 45);
-			this.SaveBtn.TabIndex = 0;
-			this.SaveBtn.Text = "Αποθήκευση";
-			this.SaveBtn.UseVisualStyleBackColor = true;
-			this.SaveBtn.Click += new EventHandler(this.SaveBtn_Click);
-			// 
-			// Cancel
-			// 
-			this.Cancel.Name = "Cancel";
-			this.Cancel.Size = new Size(140, 45);
-			this.Cancel.TabIndex = 1;
-			this.Cancel.Text = "Ακύρωση";
-			this.Cancel.UseVisualStyleBackColor = true;
-			this.Cancel.Click += new EventHandler(this.Cancel_Click);
-			// 
 			// TankSettings
 			// 
-			this.CancelButton = this.Cancel;
-			this.ClientSize = new Size(1008, 562);
-			this.Controls.Add(this.table);
-			this.Controls.Add(this.ButtonPanel);
-			this.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(161)));
+			this.AddButton("Αποθήκευση", new EventHandler(this.SaveBtn_Click));
+			this.AddBody(this.table);
 			this.Name = "TankSettings";
-			this.StartPosition = FormStartPosition.Manual;
 			this.VisibleChanged += new EventHandler(this.TankSettings_VisibleChanged);
-			this.ButtonPanel.ResumeLayout(false);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
