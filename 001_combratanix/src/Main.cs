@@ -45,7 +45,6 @@ namespace com.bratanix
 			// locks on iFunc.Main.
 			iFunc.SetMainForm(this);
 			InitializeComponent();
-			
 
 			// Database
 			string dbase_dir = iFunc.DBPath;
