@@ -205,15 +205,23 @@ namespace com.bratanix
 				msg = STR_dNoCustomer;
 			else if (func == Function.New)
 			{
-				SQLiteCommand cmd = iFunc.Sql.CountDelivery;
-				SQLiteParameterCollection p = cmd.Parameters;
-				p["DLVDATE"].Value = DeliveryDate;
-				p["SURNAME"].Value = dsurname.Text.Trim();
-				p["NAME"].Value = dname.Text.Trim();
-				p["FATHERNAME"].Value = dfname.Text.Trim();
-				p["CODE"].Value = dcode.Text.Trim();
-				if (Convert.ToInt32(cmd.ExecuteScalar()) > 0)
-					msg = STR_dAlreadyExists;
+				try
+				{
+					SQLiteCommand cmd = iFunc.Sql.CountDelivery;
+					SQLiteParameterCollection p = cmd.Parameters;
+					p["DLVDATE"].Value = DeliveryDate;
+					p["SURNAME"].Value = dsurname.Text.Trim();
+					p["NAME"].Value = dname.Text.Trim();
+					p["FATHERNAME"].Value = dfname.Text.Trim();
+					p["CODE"].Value = dcode.Text.Trim();
+					if (Convert.ToInt32(cmd.ExecuteScalar()) > 0)
+						msg = STR_dAlreadyExists;
+				}
+				catch (Exception ex)
+				{
+					// A time that does not parse, as in the invoice screen.
+					msg = ex.Message;
+				}
 			}
 			if (msg != null)
 				MessageBox.Show(msg, Resources1.STR_ValidityCheck);
