@@ -16,9 +16,7 @@ namespace tests
 
 		static void NewInvoice(InvoiceN inv, string code, decimal qua, decimal price)
 		{
-			TestApp.Set(inv, "icode", code);
-			TestApp.Handler(inv, "code_Leave");
-			TestApp.Set(inv, "qua", qua);
+			TestApp.FillInvoice(inv, code, qua);
 			TestApp.Set(inv, "price", price);
 		}
 

@@ -18,9 +18,7 @@ namespace tests
 
 		static void Invoice(InvoiceN inv, string code, DateTime date)
 		{
-			TestApp.Set(inv, "icode", code);
-			TestApp.Handler(inv, "code_Leave");
-			TestApp.Set(inv, "qua", 100);
+			TestApp.FillInvoice(inv, code, 100);
 			TestApp.Get<DateTimePicker>(inv, "date").Value = date;
 			TestApp.Set(inv, "time", "1830");
 			TestApp.Handler(inv, "InsBtn_Click");

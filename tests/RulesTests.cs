@@ -87,8 +87,7 @@ namespace tests
 			TestApp.AddCustomer("C1", "Παπαδόπουλος");
 			using (Dialogs d = new Dialogs())
 			{
-				TestApp.Set(inv, "icode", "C1");
-				TestApp.Handler(inv, "code_Leave");
+				TestApp.FillInvoice(inv, "C1", 100);
 				TestApp.Set(inv, "hbefore", 120);
 				TestApp.Set(inv, "hafter", 80);
 				TestApp.Handler(inv, "InsBtn_Click");

@@ -37,9 +37,7 @@ namespace tests
 		{
 			InvoiceN inv = m.invform;
 			inv.Show(m);
-			TestApp.Set(inv, "icode", "C1");
-			TestApp.Handler(inv, "code_Leave");
-			TestApp.Set(inv, "qua", qua);
+			TestApp.FillInvoice(inv, "C1", qua);
 			return inv;
 		}
 

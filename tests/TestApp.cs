@@ -88,6 +88,14 @@ namespace tests
 			}
 		}
 
+		/// <summary>Enters a stored customer's code and a quantity in the invoice screen.</summary>
+		public static void FillInvoice(InvoiceN inv, string code, decimal qua)
+		{
+			Set(inv, "icode", code);
+			Handler(inv, "code_Leave");
+			Set(inv, "qua", qua);
+		}
+
 		public static void AddCustomer(string code, string surname, string name = "Νίκος", string fathername = "Γεώργιος")
 		{
 			Scalar("INSERT INTO CUSTOMERS (CODE,SURNAME,NAME,FATHERNAME,VAT,DEH,CITY) VALUES (?,?,?,?,'012345670','123456789016','Αθήνα')",

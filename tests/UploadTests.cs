@@ -51,9 +51,7 @@ namespace tests
 			m.invform.Show(m);
 			for (int i = 0; i < count; i++)
 			{
-				TestApp.Set(m.invform, "icode", "C1");
-				TestApp.Handler(m.invform, "code_Leave");
-				TestApp.Set(m.invform, "qua", 100 + i);
+				TestApp.FillInvoice(m.invform, "C1", 100 + i);
 				TestApp.Handler(m.invform, "InsBtn_Click");
 			}
 			m.invform.Hide();
