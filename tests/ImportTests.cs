@@ -71,12 +71,14 @@ namespace tests
 			Main m = TestApp.Start();
 			TestApp.AddCustomer("OLD", "Παλαιός");
 			Form1 f = Open(iFunc.DBPath + iFunc.STR_Ifestosdb3,
-				"CODE;SURNAME;NAME;ADDRESS\nG1;Ζαχαρίου;Γιάννης;\"Ερμού 10; Α όροφος\"\nG2;Ηλιόπουλος;Μαρία;Σταδίου 5\n",
+				"CODE;SURNAME;NAME;ADDRESS\nG1;Ζαχαρίου;Γιάννης;\"Ερμού 10; Α όροφος\"\nG2;Ηλιόπουλος;Μαρία;Σταδίου 5\nG3;Παππάς;Νίκος\n",
 				Encoding.GetEncoding(1253), 0, 2);
 			TestApp.Get<CheckBox>(f, "checkBoxHdr").Checked = true;
 			TestApp.Handler(f, "buttonOk_Click");
-			Assert.Equal(2L, TestApp.Scalar("SELECT COUNT(*) FROM CUSTOMERS"));
+			Assert.Equal(3L, TestApp.Scalar("SELECT COUNT(*) FROM CUSTOMERS"));
 			Assert.Equal("Ερμού 10; Α όροφος", TestApp.Scalar("SELECT ADDRESS FROM CUSTOMERS WHERE CODE='G1'"));
+			// A line with fewer fields stores its missing column empty, not the line before's value.
+			Assert.Equal("", TestApp.Scalar("SELECT ADDRESS FROM CUSTOMERS WHERE CODE='G3'"));
 
 			m.invform.Show(m);
 			TestApp.Handler(m.invform, "CustBtn_Click");

@@ -438,15 +438,15 @@ public partial class Form1 : Form
                             string[] nv = parse_line(ln);
                             if (nv == null) continue;
                             if (nv.Length == 0) continue;
-                            // The same three skip rules decide which columns get a parameter, so
-                            // nv[i] always lands on the parameter named by column i's header.
+                            // The same two skip rules decide which columns get a parameter, so
+                            // nv[i] always lands on the parameter named by column i's header. A
+                            // column past the end of the line gets an empty value, as an empty field does.
                             z = 0;
                             for (i = 0; i < numFields; i++)
                             {
-                                if (i >= nv.Length) continue;
                                 string s = listView1.Columns[i].Text;
                                 if (s == "*" || s == "") continue;
-                                cmd.Parameters["@" + s].Value = nv[i];
+                                cmd.Parameters["@" + s].Value = i < nv.Length ? nv[i] : "";
                             }
                             try
                             {
