@@ -16,6 +16,15 @@ namespace tests
 				TestApp.Call(m, "button_Click", TestApp.Get<Button>(m, button), EventArgs.Empty);
 		}
 
+		/// <summary>Adds a row with the new-row button and types the values from its current cell on.</summary>
+		static void NewRow(Form f, params object[] values)
+		{
+			TestApp.Handler(f, "NewBtn_Click");
+			DataGridView grid = TestApp.Get<DataGridView>(f, "grid");
+			for (int i = 0; i < values.Length; i++)
+				grid.CurrentRow.Cells[grid.CurrentCell.ColumnIndex + i].Value = values[i];
+		}
+
 		static void Invoice(InvoiceN inv, string code, DateTime date)
 		{
 			TestApp.FillInvoice(inv, code, 100);
@@ -63,8 +72,7 @@ namespace tests
 			TestApp.AddCustomer("C1", "Παπαδόπουλος");
 			Through(m, "button05", f =>
 			{
-				DataTable dt = (DataTable)TestApp.Get<DataGridView>(f, "grid").DataSource;
-				dt.Rows.Add(null, "Δελτίο Αποστολής", "Δ", 100, "ΔΑ", 1, 1);
+				NewRow(f, "Δελτίο Αποστολής", "Δ", 100, "ΔΑ", 1, 1);
 				TestApp.Handler(f, "SaveBtn_Click");
 			});
 			InvoiceN inv = m.invform;
@@ -84,8 +92,8 @@ namespace tests
 			Through(m, "button06", f =>
 			{
 				DataTable dt = (DataTable)TestApp.Get<DataGridView>(f, "grid").DataSource;
-				dt.Rows.Add(null, 1, "Κάρτα");
-				dt.Rows.Add(null, 4, "Πάτρα");
+				NewRow(f, 1, "Κάρτα");
+				NewRow(f, 4, "Πάτρα");
 				dt.Select("DESCR='Αθήνα'")[0].Delete();
 				TestApp.Handler(f, "SaveBtn_Click");
 			});

@@ -9,7 +9,8 @@ namespace com.bratanix
 	/// <summary>
 	/// A grid over every column of one table, shared by Menu5 (ENTYPA) and Menu6 (MENUREF). It is
 	/// filled afresh on every show through a SQLiteDataAdapter with a SQLiteCommandBuilder, rows
-	/// can be added, changed and deleted, and Save writes the changes back through the adapter.
+	/// can be added (with the new-row button: Mono's grid loses its own new row), changed and
+	/// deleted, and Save writes the changes back through the adapter.
 	/// </summary>
 	public class TableEditor : MenuForm
 	{
@@ -36,6 +37,18 @@ namespace com.bratanix
 			grid.DataSource = dt;
 		}
 
+		/// <summary>
+		/// Adds a row to the table and makes its first cell after the ID current, so what is
+		/// typed goes into it.
+		/// </summary>
+		private void NewBtn_Click(object sender, EventArgs e)
+		{
+			DataRow r = dt.Rows.Add();
+			foreach (DataGridViewRow gr in grid.Rows)
+				if (((DataRowView)gr.DataBoundItem).Row == r) grid.CurrentCell = gr.Cells[1];
+			grid.Focus();
+		}
+
 		private void SaveBtn_Click(object sender, EventArgs e)
 		{
 			try
@@ -58,6 +71,7 @@ namespace com.bratanix
 			// 
 			// grid
 			// 
+			this.grid.AllowUserToAddRows = false;
 			this.grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 			this.grid.Dock = DockStyle.Fill;
 			this.grid.Name = "grid";
@@ -65,6 +79,7 @@ namespace com.bratanix
 			// 
 			// TableEditor
 			// 
+			this.AddButton("Νέα εγγραφή", new EventHandler(this.NewBtn_Click));
 			this.AddButton("Αποθήκευση", new EventHandler(this.SaveBtn_Click));
 			this.AddBody(this.grid);
 			this.Name = "TableEditor";
