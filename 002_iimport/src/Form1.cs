@@ -114,7 +114,7 @@ public partial class Form1 : Form
                 for (int i = 0; i < d.Length; i++)
                 {
                     p_code.Value = i;
-                    p_name.Value = d[i];
+                    p_name.Value = fns[i];
                     cmd.ExecuteNonQuery();
                 }
 
@@ -472,6 +472,7 @@ public partial class Form1 : Form
             // This runs after the catch above as well, so the delete and the rows inserted before
             // a stop or an exception are kept.
             tran.Commit();
+            con.Close();
         }
         catch (Exception ex)
             { MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning); }

@@ -69,8 +69,9 @@ namespace iimport
             }
             catch (Exception ex)
             {
-                // On failure the connection is left open; the warning box uses the product name as
+                // On failure the connection is closed too; the warning box uses the product name as
                 // its title.
+                dbconn.Close();
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return null;
             }
