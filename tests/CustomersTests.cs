@@ -58,6 +58,26 @@ namespace tests
 		}
 	
 		[Fact]
+		public void ACustomerLoadedBeforeAScreenSwitchIsAmendedWithItsLists()
+		{
+			Main m;
+			CustomersN c = Open(out m);
+			TestApp.AddCustomer("C1", "Παπαδόπουλος");
+			TestApp.Scalar("UPDATE CUSTOMERS SET JOB='Ελεύθερος επαγγελματίας', AREA='Βόρεια Προάστια', CITY='Θεσσαλονίκη'");
+			TestApp.Set(c, "ccode", "C1");
+			TestApp.Handler(c, "ccode_Leave");
+			TestApp.Handler(c, "InvBtn_Click");
+			TestApp.Handler(m.invform, "CustBtn_Click");
+			TestApp.Set(c, "caddr", "Ερμού 2");
+			using (Dialogs d = new Dialogs())
+			{
+				TestApp.Handler(c, "AmeBtn_Click");
+				Assert.Empty(d.Messages);
+			}
+			Assert.Equal("Ερμού 2|Ελεύθερος επαγγελματίας|Βόρεια Προάστια|Θεσσαλονίκη", TestApp.Scalar("SELECT ADDRESS||'|'||JOB||'|'||AREA||'|'||CITY FROM CUSTOMERS"));
+		}
+
+		[Fact]
 		public void SearchBySurnamePrefixLoadsTheChosenCustomer()
 		{
 			Main m;

@@ -55,6 +55,23 @@ namespace tests
 		}
 
 		[Fact]
+		public void AnAmendKeepsTheVatOfTheStoredInvoice()
+		{
+			InvoiceN inv = Open();
+			TestApp.AddCustomer("C1", "Παπαδόπουλος");
+			TestApp.AddCustomer("C2", "Γεωργίου");
+			TestApp.Scalar("UPDATE CUSTOMERS SET NOVAT=1 WHERE CODE='C2'");
+			NewInvoice(inv, "C2", 100, 1.20m);
+			TestApp.Handler(inv, "InsBtn_Click");
+			// A customer with VAT is on the form before the invoice without VAT is loaded.
+			NewInvoice(inv, "C1", 100, 1.20m);
+			TestApp.Set(inv, "nr", 1);
+			TestApp.Handler(inv, "nr_Leave");
+			TestApp.Handler(inv, "AmeBtn_Click");
+			Assert.Equal(1L, TestApp.Scalar("SELECT COUNT(*) FROM INVOICES WHERE VATPERC=0"));
+		}
+
+		[Fact]
 		public void ANegativeKindIsStoredNegatedAndShownPositive()
 		{
 			InvoiceN inv = Open();

@@ -80,6 +80,15 @@ namespace tests
 			Assert.Matches(@"Σειρά Α\s+Αρ\. 1\s*$", text[4]);
 			Assert.Matches(@"^Πελάτης C1\s+Παπαδόπουλος\s+Νίκος", text[7]);
 			Assert.Matches(@"^Πετρέλαιο Diesel - Θέρμανσης\s+500\s+1[.,]20\s+0[.,]9677\s+483[.,]87\s+116[.,]13\s+600[.,]00", text[12]);
+
+			// A new invoice that fails its checks is not stored, so nothing is printed.
+			File.WriteAllText(port, "");
+			TestApp.FillInvoice(inv, "C1", 100);
+			TestApp.Set(inv, "hbefore", 120);
+			TestApp.Set(inv, "hafter", 80);
+			using (new Dialogs())
+				TestApp.Handler(inv, "PrtBtn_Click");
+			Assert.Equal(0L, new FileInfo(port).Length);
 		}
 
 		[Fact]

@@ -1,9 +1,12 @@
 using System;
 using System.Configuration;
+using System.Data;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using com.bratanix;
 using Xunit;
 
@@ -62,6 +65,12 @@ namespace tests
 		public void UploadStoresEachAnswerIdOnce()
 		{
 			Main m = WithInvoices("secret", 3);
+			// The upload names the issuer by the owner's VAT number, not by the account's user.
+			DataSet ds = new DataSet();
+			new SQLiteDataAdapter(iFunc.Sql.SelectInvoices).Fill(ds);
+			XmlDocument upload = new XmlDocument();
+			upload.Load(new MemoryStream(iFunc.msFillData(ds, "user1", "094014201", 0).ToArray()));
+			Assert.Equal("094014201", upload.DocumentElement.GetAttribute("AFM"));
 			using (Dialogs d = new Dialogs(DialogResult.No))
 			{
 				Assert.Equal("Στάλθηκαν 3 παραστατικά.", Upload(m, d));
@@ -75,6 +84,9 @@ namespace tests
 				TestApp.Handler(m.invform, "nr_Leave");
 				Assert.Equal(new[] { com.bratanix.Properties.Resources1.STR_InvoiceAlreadySent }, d.Messages);
 				Assert.False(TestApp.Get<Button>(m.invform, "AmeBtn").Enabled);
+				// The next invoice on the form may be deleted again.
+				TestApp.Handler(m.invform, "Reset_Click");
+				Assert.True(TestApp.Get<Button>(m.invform, "DelBtn").Enabled);
 			}
 		}
 

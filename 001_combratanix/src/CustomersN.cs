@@ -867,6 +867,14 @@ namespace com.bratanix
     /// </summary>
     void cPrepareCombos()
     {
+      // The adapter and builder of the previous show are released, and the texts on screen are
+      // put back after the binding, which selects each list's first item.
+      if (mrda != null)
+      {
+        mrcb.Dispose();
+        mrda.Dispose();
+      }
+      string job = cjob.Text, area = carea.Text, city = ccity.Text;
       mr = new DataTable();
       mrda = new SQLiteDataAdapter("SELECT * FROM MENUREF", iFunc.DB);
       mrcb = new SQLiteCommandBuilder(mrda);
@@ -886,6 +894,10 @@ namespace com.bratanix
       dv3 = new DataView(mr);
       dv3.RowFilter = STR_CITIES;
       ccity.DataSource = dv3;
+
+      cjob.Text = job;
+      carea.Text = area;
+      ccity.Text = city;
     }
 
     /// <summary>
@@ -939,7 +951,8 @@ namespace com.bratanix
 
     /// <summary>
     /// Runs one customer command in its own transaction and returns true only if it committed. Any
-    /// exception rolls back and returns false, so the caller keeps the fields on screen.
+    /// exception rolls back, shows its message and returns false, so the caller keeps the fields on
+    /// screen.
     /// </summary>
     private bool UpdateDB(Function func, SQLiteCommand cmd)
     {
@@ -966,12 +979,13 @@ namespace com.bratanix
 
         retVal = true;
       }
-      catch
+      catch (Exception ex)
       {
         // Null when the failure came before BeginTransaction, for example a missing parameter
         // name.
         if (trn != null)
           trn.Rollback();
+        MessageBox.Show(ex.Message, Application.ProductName);
       }
       return retVal;
     }
@@ -1203,8 +1217,8 @@ namespace com.bratanix
 
     /// <summary>
     /// Runs on every show and hide. MENUREF is reloaded on each show so the combos pick up list
-    /// changes made elsewhere, but the fields are cleared only on the first show, so a customer
-    /// being edited survives switching screens.
+    /// changes made elsewhere, but the fields and the loaded record are cleared only on the first
+    /// show, so a customer being edited survives switching screens.
     /// </summary>
     void CustomersN_VisibleChanged(object sender, EventArgs e)
     {
@@ -1213,12 +1227,14 @@ namespace com.bratanix
       m.cShown = this.Visible;
       if (this.Visible)
       {
-        cInit();
         if (first1)
         {
+          cInit();
           ClearFields();
           first1 = false;
         }
+        else
+          cPrepareCombos();
         if (m.iShown)
           InvForm.Hide();
 

@@ -53,6 +53,7 @@ namespace com.bratanix
 		int payid;
 		int pkind;
 		bool hasVat;
+		bool saved;		// set by AfterSuccess, read by PrtBtn_Click
 		bool directprn;
 		decimal tprice;		// ΤΙΜΗ στον πίνακα TANK
 		int transportcode;
@@ -97,6 +98,8 @@ namespace com.bratanix
 				// on the form.
 				InsBtn.Visible = !(AmeBtn.Visible = AmeBtn.Enabled = iexisted = value);
 				InsBtn.Enabled = PrtBtn.Enabled = iexisted || CustomerExisted;
+				// A sent invoice answered No keeps Delete off for that load only.
+				DelBtn.Enabled = true;
 			}
 		}
 
@@ -433,6 +436,8 @@ namespace com.bratanix
 			iarea.Text = Convert.ToString(dr["AREA"]);
 			icity.Text = Convert.ToString(dr["CITY"]);
 			izip.Text = Convert.ToString(dr["ZIP"]);
+			// An amend keeps VAT only if the stored invoice had it.
+			hasVat = iFunc.SafeReadDecimal(dr, "VATPERC") != 0;
 			transportcode = Convert.ToInt32(dr["TRANSPORTCODE"]);
 			transport.Text = Convert.ToString(dr["TRANSPORT"]);
 			transportid.Text = Convert.ToString(dr["TRANSPORTID"]);
@@ -670,11 +675,14 @@ namespace com.bratanix
 		private void PrtBtn_Click(object sender, EventArgs e)
 		{
 			// The form is saved first so the template is filled from the stored row. After an
-			// insert, linv.refid is 0 and the newest invoice is printed.
+			// insert, linv.refid is 0 and the newest invoice is printed; a new invoice that failed
+			// its checks or its insert is not stored, so nothing is printed.
+			saved = !InsBtn.Visible;
 			if (InsBtn.Visible)
 				InsBtn.PerformClick();
 			else if (AmeBtn.Visible)
 				AmeBtn.PerformClick();
+			if (!saved) return;
 
 			// An empty port stops both the text path and the HTML path.
 			if (string.IsNullOrEmpty(port))
@@ -723,6 +731,7 @@ namespace com.bratanix
 
 		void AfterSuccess()
 		{
+			saved = true;
 			ireset.PerformClick();
 		}
 

@@ -453,7 +453,8 @@ namespace com.bratanix
                     m.notexccmds.Keys.CopyTo(flds, 0);
                     m.notexccmds.Values.CopyTo(lines, 0);
                 }
-                for (int j = 0; j < count; j++)
+                // A failed excommand skips the column checks, so the table check fails.
+                for (int j = 0; retValue && j < count; j++)
                 {
                     try
                     {
@@ -467,8 +468,6 @@ namespace com.bratanix
                     {
                         dummy = null;
                     }
-                    // Each column check starts again from success, so the value returned is
-                    // decided by the last column processed, not by an earlier excommand.
                     retValue = true; // 4.3.6
                     if (dummy == null)
                     {
@@ -707,7 +706,7 @@ namespace com.bratanix
                 w.WriteWhitespace("\r\n");
                 w.WriteStartElement("upload");
                 w.WriteAttributeString("DateCreated", _date.ToString("yyyy-MM-dd"));
-                w.WriteAttributeString("AFM", AuthTokenCode);
+                w.WriteAttributeString("AFM", Afm);
                 int count = 0;
                 for (int i = 0; i < dv.Count; i++)
                 {
