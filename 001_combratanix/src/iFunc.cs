@@ -4,7 +4,6 @@ using System.Data;
 using System.Xml;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Data.Common;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.SQLite;
@@ -126,7 +125,7 @@ namespace com.bratanix
 
         internal static void GetTank(WithDataReader func, SQLiteTransaction trans)
         {
-            SQLiteCommand cmd = null; ;
+            SQLiteCommand cmd = null;
             SQLiteDataReader reader = null;
             try
             {
@@ -328,12 +327,8 @@ namespace com.bratanix
         {
             if (db != null)
             {
-                DbConnection c = db as DbConnection;
-                if (c != null)
-                {
-                    c.Close();
-                    db = null;
-                }
+                db.Close();
+                db = null;
             }
         }
 
@@ -687,7 +682,6 @@ namespace com.bratanix
                 MessageBox.Show("Δεν καθορίστηκε ο ΑΦΜ του εκδότη!", Application.ProductName);
                 return null;
             }
-            string AuthTokenCode = User;
             try
             {
                 DataView dv = ds.Tables[0].DefaultView;
@@ -713,7 +707,7 @@ namespace com.bratanix
                     // Rows with REFID zero or below are left out. A DBNull in REFID, INVDATE or
                     // TRANSPORTCODE makes Convert throw, which ends the whole upload with a
                     // message and null.
-                    if ((Convert.ToInt32(dv[i]["REFID"])) > 0)
+                    if (Convert.ToInt32(dv[i]["REFID"]) > 0)
                     {
                         w.WriteStartElement("parast_d");
                         w.WriteAttributeString("PARAST_KIND", dv[i]["INVPKIND"].ToString());
@@ -762,13 +756,13 @@ namespace com.bratanix
 
         public static void PrintDocument(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            WebBrowser p = (sender as WebBrowser);
+            WebBrowser p = sender as WebBrowser;
             if (p != null)
             {
                 // Meant as a DocumentCompleted handler: the loaded page is printed, then the
                 // browser is disposed.
                 p.Print();
-                ((IDisposable)p).Dispose();
+                p.Dispose();
             }
         }
 
