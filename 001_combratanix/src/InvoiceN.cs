@@ -49,7 +49,6 @@ namespace com.bratanix
 		/// </summary>
 		int[] dlvid = new int[] { -1, -1 };
 
-		bool first0 = true;
 		int payid;
 		int pkind;
 		bool hasVat;
@@ -442,12 +441,12 @@ namespace com.bratanix
 			transport.Text = Convert.ToString(dr["TRANSPORT"]);
 			transportid.Text = Convert.ToString(dr["TRANSPORTID"]);
 			item.Text = Convert.ToString(dr["ITEM"]);
-			decimal tmp1 = iFunc.SafeReadDecimal(dr, "QUA");
-			decimal tmp2 = iFunc.SafeReadDecimal(dr, "VAL");
-			qua.Value = (pkind < 0 ? -tmp1 : tmp1);
+			decimal quantity = iFunc.SafeReadDecimal(dr, "QUA");
+			decimal value = iFunc.SafeReadDecimal(dr, "VAL");
+			qua.Value = (pkind < 0 ? -quantity : quantity);
 			price.Value = iFunc.SafeReadDecimal(dr, "PRICE");
 			disc.Value = iFunc.SafeReadDecimal(dr, "DISCPERC");
-			val.Value = (pkind < 0 ? -tmp2 : tmp2);
+			val.Value = (pkind < 0 ? -value : value);
 			pay.SelectedValue = Convert.ToInt32(dr["PAYMETHODID"]);
 			pay.Text = Convert.ToString(dr["PAYMETHOD"]);
 			hbefore.Value = iFunc.SafeReadDecimal(dr, "HEIGHTBEFORE");
@@ -749,22 +748,21 @@ namespace com.bratanix
 
 		private void Find_Click(object sender, EventArgs e)
 		{
-			bool flag;
-			string text;
+			bool bycode;
+			string qv;
 			if (sender == iByCode)
 			{
-				flag = true;
-				text = icode.Text.Trim();
+				bycode = true;
+				qv = icode.Text.Trim();
 			}
 			else
 			{
-				flag = false;
-				text = isurname.Text.Trim();
+				bycode = false;
+				qv = isurname.Text.Trim();
 			}
-			using (SCust scust = new SCust(flag, text))
+			using (SCust scust = new SCust(bycode, qv))
 			{
-				DialogResult dialogResult = scust.ShowDialog(this);
-				if (dialogResult == DialogResult.OK)
+				if (scust.ShowDialog(this) == DialogResult.OK)
 				{
 					icode.Focus();
 					icode.Text = scust.SelectedCode;
@@ -876,7 +874,6 @@ namespace com.bratanix
 				// Each time the form is shown, it reloads the tank settings and lists and clears
 				// the fields. The customer and delivery forms are hidden so this one is on top.
 				iInit();
-				first0 = false;
 				if (m.cShown)
 					CustForm.Hide();
 				if (m.dShown)
@@ -913,8 +910,7 @@ namespace com.bratanix
 			{
 				SQLiteCommand cmd = conn.CreateCommand();
 				cmd.CommandText = "SELECT * FROM TANK";
-				SQLiteDataReader dr = cmd.ExecuteReader();
-				return dr;
+				return cmd.ExecuteReader();
 			}
 			catch (Exception ex)
 			{
@@ -927,7 +923,6 @@ namespace com.bratanix
 		// inconsistencies in field length are being adjusted
 		public string Replace2(string es, string key, string data)
 		{
-			string es2;
 			int l = es.Length;
 			int index = es.IndexOf(key);
 
@@ -952,8 +947,7 @@ namespace com.bratanix
 				// After truncating or padding, data is exactly the reserved width, so the cut
 				// below removes the key and its trailing blanks and nothing more.
 				cnt = data.Length;
-				es2 = es.Substring(0, index) + data + es.Substring(index + cnt);
-				return es2;
+				return es.Substring(0, index) + data + es.Substring(index + cnt);
 			}
 
 			return es;
