@@ -23,7 +23,7 @@ namespace com.bratanix
       public string fname;
     }
 
-    private bool first1 = true;
+    private bool firstShow = true;
 
     /// <summary>
     /// RowFilter expressions on MENUREF.TYP, used for the job, area and city lists.
@@ -1227,11 +1227,11 @@ namespace com.bratanix
       m.cShown = this.Visible;
       if (this.Visible)
       {
-        if (first1)
+        if (firstShow)
         {
           cInit();
           ClearFields();
-          first1 = false;
+          firstShow = false;
         }
         else
           cPrepareCombos();
