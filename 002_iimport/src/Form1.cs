@@ -309,7 +309,7 @@ public partial class Form1 : Form
         ArrayList ar = new ArrayList();
         string field = null;
         bool inString = false;
-        int i; int k = 0;
+        int i;
         char se = sea[0];
 
         for (i = 0; i < line.Length; i++)
@@ -329,7 +329,6 @@ public partial class Form1 : Form
             {
                 if (field == null) field = "";
                 ar.Add(field);
-                k++;
                 field = null;
             }
             else
@@ -339,11 +338,10 @@ public partial class Form1 : Form
             }
         }
         if (field != null)
-        { ar.Add(field); k++; }
+        { ar.Add(field); }
 
         if (ar.Count == 0) return null;
-        string[] res = (String[])ar.ToArray(typeof(String));
-        return res;
+        return (String[])ar.ToArray(typeof(String));
     }
 
     private void comboBoxEnc_SelectedIndexChanged(object sender, EventArgs e)
@@ -416,7 +414,6 @@ public partial class Form1 : Form
                     query += ")";
 
                     cmd.CommandText = query;
-                    z = 0;
                     for (i = 0; i < numFields; i++)
                     {
                         string s = listView1.Columns[i].Text;
@@ -441,7 +438,6 @@ public partial class Form1 : Form
                             // The same two skip rules decide which columns get a parameter, so
                             // nv[i] always lands on the parameter named by column i's header. A
                             // column past the end of the line gets an empty value, as an empty field does.
-                            z = 0;
                             for (i = 0; i < numFields; i++)
                             {
                                 string s = listView1.Columns[i].Text;

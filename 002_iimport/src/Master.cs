@@ -45,7 +45,7 @@ namespace iimport
 
                 // GetSchema("Columns") lists every table's columns, so a missing table is never
                 // detected here; it shows up as an empty result.
-                if (Columns == null) { throw new Exception("Table not found: " + tbName); };
+                if (Columns == null) { throw new Exception("Table not found: " + tbName); }
 
                 for (int col = 0; col < Columns.Rows.Count; col++)
                 {
