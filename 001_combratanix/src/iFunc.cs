@@ -463,7 +463,6 @@ namespace com.bratanix
                     {
                         dummy = null;
                     }
-                    retValue = true; // 4.3.6
                     if (dummy == null)
                     {
                         foreach (string line in lines[j])
